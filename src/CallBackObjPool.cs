@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback with the same shape as CommonResLoadFinish.
+/// </summary>
+public delegate void CallBackObjPool();

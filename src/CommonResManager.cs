@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.U2D;
+
+/// <summary>
+/// Takes no arguments, so the listener learns only that loading completed.
+/// </summary>
+public delegate void CommonResLoadFinish();
