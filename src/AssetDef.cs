@@ -1,7 +1,6 @@
 using System;
 using System.Reflection.Emit;
 using UnityEngine;
-using UnityEngine.Networking;
 using Version = System.Version;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.U2D;
 
 /// <summary>
 /// Takes no arguments, so the listener learns only that loading completed.

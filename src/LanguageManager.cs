@@ -53,16 +53,13 @@ class LanguageManager : Singleton<LanguageManager>
         }
     }
 
-    /// <summary>
-    /// Unlike the English label, which says LEVEL, the Chinese label here reads as speed.
-    /// </summary>
     public string BottomName
     {
         get
         {
             if (this.type == LanguageType.zn_ch || this.type == LanguageType.zn_hk)
             {
-                return "向下\r\n速度-";
+                return "向下\r\n等级-";
             }
             else
             {

@@ -639,8 +639,8 @@ class MainUI : UILogicBase
             return;
         }
 
-        // Positions only the new last control, which sits at index-2 after the decrement.
-        refreshPos(index - 2);
+        // Positions only the new last control, which sits at index-1 after the decrement.
+        refreshPos(index - 1);
     }
 
     public void GoClick(GameObject go)
