@@ -49,6 +49,7 @@ class CrossBus : MoldBase
             // in.
             this._pos[0, 0] = ra.Next(0, 1);
             this._pos[0, 1] = 4;
+            this._frist = true;
         }
 
         this._stop = !_stop;

@@ -63,5 +63,14 @@ public class CrossBusTests : GameTest
             bus.Update();
         }
         Assert.Equal(new[] { 0, 100 }, scores);
+
+        // Pausing and going on places no first car again, which would pass at once.
+        bus.PauseOrStart();
+        bus.PauseOrStart();
+        for (int steps = maps.Count; maps.Count == steps;)
+        {
+            bus.Update();
+        }
+        Assert.Equal(new[] { 0, 100, 0, 0 }, scores);
     }
 }
