@@ -45,10 +45,10 @@ namespace UnityEngine
             {
                 return;
             }
-            go.transform.parent = null;
-            Engine.roots.Remove(go);
             go.SendAll("OnDestroy");
             go.Kill();
+            // Once destroyed, leaving its parent or the roots doesn't make it a root again.
+            go.transform.parent = null;
         }
     }
 
