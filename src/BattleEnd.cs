@@ -25,8 +25,9 @@ public class BattleEnd : UILogicBase
     private int step;
 
     /// <summary>
-    /// Won when each of the level's count targets is met. MainUI calls this on every frame once the
-    /// rounds have run out, so while the panel is open a further Open changes nothing.
+    /// Won when each of the level's count targets is met. A win on the last round reaches it twice,
+    /// from MainUI.ShowResult and from MainUI.Update, so while the panel is open a further Open
+    /// changes nothing.
     /// </summary>
     public void Open(int step, int count, bool win1, bool win2)
     {

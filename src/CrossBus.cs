@@ -54,7 +54,10 @@ class CrossBus : MoldBase
 
         this._stop = !_stop;
         this.StartOrStop(this._stop);
-        this.scoreFun(0, 0);
+        if (this.scoreFun != null)
+        {
+            this.scoreFun(this._score, 0);
+        }
 
     }
     public override void Left(bool state)

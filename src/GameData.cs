@@ -128,7 +128,7 @@ public class GameData : Singleton<GameData>
     public void Load()
     {
         string path = FilePath.GetDataFilePath(this.FileName, false);
-        FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+        using FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
         BinaryReader r = new BinaryReader(fs);
         var n = r.ReadInt32();
         for (int i = 0; i < n; i++)

@@ -256,7 +256,7 @@ public class LoginUI:UILogicBase
 		if (now_timestamp <= 0)
 			return;
 		if(now_timepoint > now_timestamp){
-			now_timepoint = now_timepoint + (now_timepoint % now_timestamp);
+			now_timepoint = now_timepoint % now_timestamp;
 		}	
 		now_timepoint += Time.deltaTime;
 		UILabel lalb = transform.Find("ground/time/value").gameObject.GetComponent<UILabel>();

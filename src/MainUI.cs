@@ -195,11 +195,17 @@ class MainUI : UILogicBase
             text1_.text = "5/5";
         }
 
-        // Resetting round state here lets NextForm reuse this instance for the following level.
+        // Resetting round state here lets NextForm reuse this instance for the following level:
+        // signs still queued from the last level leave the grid, and the next clone is number 1.
         result = string.Empty;
 
+        foreach (GameObject control in controls)
+        {
+            UnityEngine.Object.Destroy(control);
+        }
         controls.Clear();
         signs.Clear();
+        index = 1;
 
         endCycle = false;
     }
@@ -268,9 +274,11 @@ class MainUI : UILogicBase
 
         // The end panel opens only once all five rounds are spent, the result animation has
         // finished, no queued signs remain and the last ShowResult reported a final state; a "win"
-        // opens it directly from ShowResult instead.
+        // opens it directly from ShowResult instead. Clearing endCycle opens it once, not every
+        // frame.
         if(cycle <= 0 && moveIndex >= maxMoveIndex && signs.Count == 0 && endCycle == true)
         {
+            endCycle = false;
             openEnd();
         }
     }

@@ -71,6 +71,6 @@ public class CrossBusTests : GameTest
         {
             bus.Update();
         }
-        Assert.Equal(new[] { 0, 100, 0, 0 }, scores);
+        Assert.Equal(new[] { 0, 100, 100, 100 }, scores);
     }
 }

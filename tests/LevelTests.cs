@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -123,6 +124,11 @@ public class LevelTests : GameTest
         Assert.False(GameData.Instance.BHaveSave());
         Click("MainUI/btnGo");
         Assert.Equal("0/5", Text("MainUI/btnGo/text1"));
+
+        // The end panel opens once, so it schedules no timer on each frame after that.
+        Engine.Run(1);
+        FieldInfo timers = typeof(TimerManager).GetField("timers", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Empty((List<Timer>)timers.GetValue(TimerManager.Instance));
     }
 
     [Fact]
@@ -130,14 +136,20 @@ public class LevelTests : GameTest
     {
         OpenLevel(1);
         Play("btn1", "btn3", "btn3", "btn1");
+        // Queued after btnGo, so not part of the won round.
+        Click("MainUI/btn5");
         Click("BattleEndUI/btnNext");
 
         Assert.Null(GameObject.Find("BattleEndUI"));
         Assert.Equal("第2关", Text("MainUI/head/value"));
         Assert.Equal("10", Text("MainUI/info/target1"));
         Assert.Equal("5/5", Text("MainUI/btnGo/text1"));
+        Assert.Equal(0, GameObject.Find(Grid).transform.childCount);
 
-        Play("btn1", "btn3", "btn3", "btn1", "btn3");
+        Click("MainUI/btn1");
+        Assert.NotNull(GameObject.Find(Grid + "/sign11"));
+        Play("btn3", "btn3", "btn1", "btn3");
+        Engine.Run(0.5f);
         Click("BattleEndUI/btnBack");
         Assert.Null(GameObject.Find("MainUI"));
         Assert.Equal("4", Text("RecordUI/info/ScrollView/Grid/cell1/value"));
