@@ -136,7 +136,7 @@ public class LevelTests : GameTest
     {
         OpenLevel(1);
         Play("btn1", "btn3", "btn3", "btn1");
-        // Queued after btnGo, so not part of the won round.
+        // Queued after the round is won, so no result consumes it.
         Click("MainUI/btn5");
         Click("BattleEndUI/btnNext");
 
