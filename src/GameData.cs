@@ -56,7 +56,7 @@ public class GameData : Singleton<GameData>
 
         // Levels 16 to 100 get random targets. j is i rounded down to a multiple of ten, so for i
         // = 23, j = 20 and the draw is in [460, 480).
-        for (int i = 15; i < 100; i++)
+        for (int i = GlobalData.len; i < 100; i++)
         {
             int s = UnityEngine.Random.Range(0, 3);
             int t1, t2;

@@ -337,7 +337,7 @@ class MainUI : UILogicBase
     /// <summary>
     /// Starting at maxMoveIndex means no animation runs until the first result arrives.
     /// </summary>
-    int moveIndex = 8;
+    int moveIndex = maxMoveIndex;
     const int maxMoveIndex = 8;
 
     int resultIndex = 0;
