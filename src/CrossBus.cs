@@ -18,7 +18,7 @@ class CrossBus : MoldBase
         0,1,0,0,
         1,0,1,0 };
     private int _py = 16;
-    private bool _frist;
+    private bool _first;
     private bool _gameover;
     private int _showAction;
     private int _highway = 1;
@@ -43,13 +43,13 @@ class CrossBus : MoldBase
     }
     public override void PauseOrStart()
     {
-        if (!this._frist)
+        if (!this._first)
         {
             // ra.Next(0, 1) always returns 0, so the first car always starts in lane 0, four rows
             // in.
             this._pos[0, 0] = ra.Next(0, 1);
             this._pos[0, 1] = 4;
-            this._frist = true;
+            this._first = true;
         }
 
         this._stop = !_stop;
@@ -102,7 +102,7 @@ class CrossBus : MoldBase
     public override void Bottom(bool state)
     {
     }
-    public override void Retate(bool state)
+    public override void Rotate(bool state)
     {
     }
     public override void Reset()
@@ -252,16 +252,16 @@ class CrossBus : MoldBase
     private void buildBus()
     {
         // Spawns only when at least one of the two slots is free.
-        bool ms = true;
+        bool full = true;
         for (int t = 0; t < 2; t++)
         {
             if (this._pos[t, 1] < 0)
             {
-                ms = false;
+                full = false;
                 break;
             }
         }
-        if (ms)
+        if (full)
         {
             return;
         }

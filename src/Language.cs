@@ -139,7 +139,7 @@ public class Language {
 	/// <summary>
 	/// id is a zero-based index into the nine entries; 9 or more throws.
 	/// </summary>
-	public static string GetChegnjiuTip(int id)
+	public static string GetChengjiuTip(int id)
 	{
 		return chengjiu[id];
 	}

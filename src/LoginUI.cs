@@ -116,14 +116,14 @@ public class LoginUI:UILogicBase
 	/// Id of the start jingle still playing; 0 means none, so ClearPlaySound stops only an id above
 	/// 0.
 	/// </summary>
-	int boosStartSound = 0;
+	int startSound = 0;
 	void ClearPlaySound()
 	{
-		if(boosStartSound>0)
+		if(startSound>0)
 		{
-			AudioTools.StopSound(boosStartSound);
-			Debug.LogError("clear sound id="+boosStartSound);
-			boosStartSound = 0;
+			AudioTools.StopSound(startSound);
+			Debug.LogError("clear sound id="+startSound);
+			startSound = 0;
 		}
 	}
 	void PlayStartSound(moldType type)
@@ -132,8 +132,8 @@ public class LoginUI:UILogicBase
 		ClearPlaySound();
 		if(Singleton<GameData>.Instance.sound == true)
 		{
-			boosStartSound = AudioTools.PlaySound("startplay_soundpkg",1,1);
-			Debug.LogError("play sound id="+boosStartSound);
+			startSound = AudioTools.PlaySound("startplay_soundpkg",1,1);
+			Debug.LogError("play sound id="+startSound);
 		}
 	}
 	void PlayClickSound(moldType type)
@@ -165,10 +165,10 @@ public class LoginUI:UILogicBase
 		ClearPlaySound();
 		if(Singleton<GameData>.Instance.sound == true)
 		{
-			boosStartSound = AudioTools.PlaySound("start_soundpkg",1,1);
+			startSound = AudioTools.PlaySound("start_soundpkg",1,1);
 			UISprite sound = transform.Find("ground/sound").gameObject.GetComponent<UISprite>();
 			sound.color = new Color(0,0,0,0.3f);
-			Debug.LogError("play sound id="+boosStartSound);
+			Debug.LogError("play sound id="+startSound);
 		}
 		else
 		{
@@ -259,11 +259,11 @@ public class LoginUI:UILogicBase
 			now_timepoint = now_timepoint % now_timestamp;
 		}	
 		now_timepoint += Time.deltaTime;
-		UILabel lalb = transform.Find("ground/time/value").gameObject.GetComponent<UILabel>();
-		if(lalb)
+		UILabel label = transform.Find("ground/time/value").gameObject.GetComponent<UILabel>();
+		if(label)
 		{
 			// The label always shows the wall-clock time, whatever now_timepoint holds.
-			lalb.text = DateTime.Now.ToShortTimeString();
+			label.text = DateTime.Now.ToShortTimeString();
 		}
 	}
 	void Update()

@@ -122,12 +122,12 @@ internal class RecordUI : UILogicBase
             }
         }
 
-        int offest = 0;
+        int offset = 0;
         // Keeps up to three levels above the current one. For example, record 10 gives offset 7,
         // which scrolls by 7 cell heights.
         if (record > 3)
         {
-            offest = record - 3;
+            offset = record - 3;
         }
 
         UIScrollView scrollView = this.transform.Find("info/ScrollView").GetComponent<UIScrollView>();
@@ -137,7 +137,7 @@ internal class RecordUI : UILogicBase
         if (grid == null)
             return;
         Vector3 pos = scrollView.transform.localPosition;
-        pos.y += offest * grid.cellHeight;
+        pos.y += offset * grid.cellHeight;
         scrollView.transform.localPosition = pos;
 
         Vector2 p = scrollView.panel.clipOffset;
