@@ -313,19 +313,15 @@ class CrossBus : MoldBase
     /// </summary>
     protected void updateCacheMap()
     {
-        this.mapCache = null;
         this.mapCache = new int[this.Height * this.Width];
         int c = 0;
-        int v;
-        int[,] t = this.vmap;
-        int l0 = t.GetLength(0);
-        int l1 = t.GetLength(1);
+        int l0 = this.vmap.GetLength(0);
+        int l1 = this.vmap.GetLength(1);
         for (int i = 0; i < l0; i++)
         {
             for (int j = 0; j < l1; j++)
             {
-                v = t[i, j];
-                this.mapCache[c] = v;
+                this.mapCache[c] = this.vmap[i, j];
                 c++;
             }
         }

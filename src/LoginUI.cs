@@ -270,6 +270,4 @@ public class LoginUI:UILogicBase
 	{
 		Singleton<ComputeManager>.Instance.Update();
 	}
-	
-	private static TimerTickCallback fv;
 }

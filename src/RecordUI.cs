@@ -100,11 +100,9 @@ internal class RecordUI : UILogicBase
         {
             Singleton<ComputeManager>.Instance.ClickSound();
         }
-        string idx = go.name;
         // Turns "cell12" into "12". Convert.ToInt32 throws if the row name no longer starts with
         // the four-character prefix.
-        string real = idx.Substring(4);
-        MainUI.Instance.Open(Convert.ToInt32(real));
+        MainUI.Instance.Open(Convert.ToInt32(go.name.Substring(4)));
         CloseUI();
     }
 
